@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// No start-up work is done here.
+/// </summary>
+public class GameCenterInit : MonoBehaviour {
+
+	void Awake () {
+	}
+}
