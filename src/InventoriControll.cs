@@ -82,8 +82,7 @@ public class InventoriControll : MonoBehaviour
     }
     public void RemoveElement(GameObject obj)
     {
-        // Selling adds the price here; Sell also calls GetMoney before this, so a sale through
-        // Sell pays twice.
+        // Selling adds the price here, once; Sell leaves the payment to this method.
         GetMoney(obj.GetComponent<Element>().cena);
         for (int i = 0; i < InventoryObjects.Count; i++)
         {
@@ -142,7 +141,6 @@ public class InventoriControll : MonoBehaviour
     }
     public void Sell(GameObject SellObj)
     {
-        GetMoney(SellObj.GetComponent<Element>().cena);
         RemoveElement(SellObj);
     }
     public void AddElement(GameObject obj)

@@ -46,12 +46,14 @@ public class ChestTests : GameTest
     public void SpinSpendsAKeyAndWinsAnElementOfTheReel()
     {
         StartGame();
-        Do("money", "tab 2", "buy 1", "tab 0", "chest 1", "roll");
+        Do("money", "tab 2", "buy 1", "tab 0", "chest 1");
         ChestControll chest = Game.ChestPanel[1].GetComponent<ChestControll>();
-        Assert.Equal(0, Game.KeyColl[1]);
-        Assert.Equal(0, PlayerPrefs.GetInt("key1", -1));
         Assert.Equal(15, chest.EndSpisok.Count);
         Assert.All(chest.elements.Select(e => e.GetComponent<Element>()), AssertInBand);
+        chest.EndSpisok.RemoveAt(0);
+        Do("roll");
+        Assert.Equal(0, Game.KeyColl[1]);
+        Assert.Equal(0, PlayerPrefs.GetInt("key1", -1));
 
         Transform slot = chest.panel[1].transform.GetChild(1);
         float before = slot.localPosition.x;

@@ -41,6 +41,26 @@ public abstract class GameTest : IDisposable
         Assert.Equal(1, Host.Scene);
     }
 
+    /// <summary>Saves an inventory, as an earlier game would have left it, before the game starts.</summary>
+    protected static void Saved(params (int grade, int element, int price)[] items)
+    {
+        for (int i = 0; i < items.Length; i++)
+        {
+            PlayerPrefs.SetInt(i + "grade", items[i].grade);
+            PlayerPrefs.SetInt(i + "sprite", items[i].element);
+            PlayerPrefs.SetInt(i + "cena", items[i].price);
+        }
+        PlayerPrefs.SetInt("size", items.Length);
+    }
+
+    /// <summary>Spins chest number with the key prize taken off its reel, so that an element is won.</summary>
+    protected static void SpinForAnElement(int number)
+    {
+        Do("chest " + number);
+        Game.ChestPanel[number].GetComponent<ChestControll>().EndSpisok.RemoveAll(o => o.name == "Key");
+        Do("roll", "wait 10");
+    }
+
     protected static Controll Game { get { return Controll.Instanse; } }
     protected static InventoriControll Inventory { get { return InventoriControll.Instance; } }
     protected static Element[] Items { get { return Inventory.InventoryObjects.Select(o => o.GetComponent<Element>()).ToArray(); } }
