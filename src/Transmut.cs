@@ -149,11 +149,8 @@ public class TransmutControll : MonoBehaviour {
 	}
 	private void Drop()
 	{
-		if(EndList.Count==3)
-		{
-			// Removing index 0 three times empties the list.
-			for(int i=0;i<3;i++)EndList.Remove(EndList[0]);
-		}
+		// Empties the list whatever it holds, so picks left behind in a half-filled panel don't stay.
+		EndList.Clear();
 		for(int i=0;i<Elements.Length;i++)
 		{
 			Elements[i].GetComponent<TransmutElement>().Drop();
