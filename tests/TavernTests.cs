@@ -32,6 +32,7 @@ public class TavernTests : GameTest
         PlayerPrefs.SetInt("Qsprite", 7);
         Do("replay", "tab 3", "quest done");
         Assert.Equal(160 + 32, Inventory.money);
+        Assert.Contains("ad: win", Output);
         Assert.Equal(new[] { 1 }, Items.Select(e => e.nameInt));
         Assert.Equal(0, PlayerPrefs.GetInt("quest"));
         Assert.True(Quest.Buttons[0].activeSelf);
