@@ -155,7 +155,7 @@ public static class Example
         InventoriControll inventory = InventoriControll.Instance;
         GameObject[] subPanels = game.ChestPanel.Concat(game.Panels[3].GetComponent<TaverControll>().Panels).ToArray();
         string panel = string.Join(" > ", game.Panels.Concat(subPanels).Where(p => p.activeInHierarchy).Select(p => p.name));
-        string items = string.Join(" ", inventory.InventoryObjects.Where(o => o != null).Select(o => o.GetComponent<Element>())
+        string items = string.Join(" ", inventory.InventoryObjects.Select(o => o.GetComponent<Element>())
             .Select(e => e.gradeInt + "/" + e.nameInt + "/" + e.cena));
         return "scene 1 | " + panel + " | money " + inventory.money + " | level " + inventory.lvl + " | exp " + inventory.CurExp +
             "/" + inventory.MaxExp + " | keys " + string.Join(" ", game.KeyColl) + " | inventory " + items;
