@@ -16,11 +16,11 @@ public class ColorA : MonoBehaviour {
 	public bool Text;
 	public bool thisGameObject;
 
-	private GameObject obj;
+	public GameObject obj;
 
 	void Start () {
-		// obj is set only when thisGameObject is true; otherwise it must be assigned elsewhere
-		// before Update runs.
+		// obj is set here only when thisGameObject is true; otherwise it is the object assigned
+		// to obj.
 		if(thisGameObject)
 		{
 			obj=gameObject;
@@ -116,7 +116,11 @@ public class ColorA : MonoBehaviour {
 	}
 	public void Drop()
 	{
-		if(!UI)
+		if(Text)
+		{
+			obj.gameObject.GetComponent<Text>().color=new Color32(255,255,255,255);
+		}
+		else if(!UI)
 		{
 			obj.gameObject.GetComponent<SpriteRenderer>().color=new Color32(255,255,255,255);
 		}

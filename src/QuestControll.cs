@@ -90,7 +90,7 @@ public class QuestControll : MonoBehaviour {
 		if(CurObj!=null)
 		{
 			GBNHZshow.Instance.Show("win");
-			Buttons[1].GetComponent<Image>().color=new Color32(255,255,255,255);
+			Buttons[0].GetComponent<Image>().color=new Color32(255,255,255,255);
 			Buttons[1].GetComponent<Image>().color=new Color32(255,255,255,255);
 			quest=false;
 			PlayerPrefs.SetInt("quest",0);

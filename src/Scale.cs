@@ -16,7 +16,7 @@ public class Scale : MonoBehaviour {
 	
 	void OnEnable()
 	{
-		// Set but never read here; the scale is not reset.
+		// The rest scale; OnDisable puts it back, so a disable in mid-pulse doesn't shift the base.
 		stScale=new Vector3(1,1,1);
 		if(!up)
 		{
@@ -26,6 +26,10 @@ public class Scale : MonoBehaviour {
 		{
 			StartCoroutine("Up");
 		}
+	}
+	void OnDisable()
+	{
+		transform.localScale=stScale;
 	}
 	void Update () {
 		if(!left)

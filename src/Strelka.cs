@@ -22,8 +22,8 @@ public class Strelka : MonoBehaviour {
 	}
 	void OnEnable()
 	{
-		// The rest position is taken each time the object is enabled, so a disable in mid-move
-		// shifts the base.
+		// The rest position is taken each time the object is enabled; OnDisable puts the arrow back
+		// there first, so a disable in mid-move doesn't shift the base.
 		pos=gameObject.transform.localPosition;
 		if(!left)
 		{
@@ -36,6 +36,10 @@ public class Strelka : MonoBehaviour {
 		}
 		// Start also starts Up, so on first enable two chains run at the same time.
 		StartCoroutine("Up");
+	}
+	void OnDisable()
+	{
+		transform.localPosition=pos;
 	}
 	void Update () {
 		

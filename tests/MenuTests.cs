@@ -137,6 +137,18 @@ public class MenuTests : GameTest
         for (int i = 0; i < 4; i++) Assert.True(Turns(Of(i)) >= 2, "decoration " + i + " turns back");
         Assert.Null(Object.FindObjectOfType<repUp>());
         Assert.False(Inventory.textUp.activeSelf);
+
+        // A pulse set on another object fades that object; Drop restores a Text and stops.
+        Text other = new GameObject("Other").AddComponent<Text>();
+        ColorA given = new GameObject("Pulse").AddComponent<ColorA>();
+        given.Text = true;
+        given.speed = 10;
+        given.obj = other.gameObject;
+        Do("wait 0.1");
+        Assert.True(other.color.a < 1);
+        given.Drop();
+        Assert.Equal(1f, other.color.a, 2);
+        Assert.False(given.enabled);
     }
 
     static int Turns(float[] values)
