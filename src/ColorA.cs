@@ -19,8 +19,7 @@ public class ColorA : MonoBehaviour {
 	public GameObject obj;
 
 	void Start () {
-		// obj is set here only when thisGameObject is true; otherwise it is the object assigned
-		// to obj.
+		// obj is set here only when thisGameObject is true; otherwise it is given in the inspector.
 		if(thisGameObject)
 		{
 			obj=gameObject;
