@@ -62,7 +62,7 @@ public class ChangeControll : MonoBehaviour
 
         // Locks tabs and element taps while the result is shown.
         Controll.Instanse.Ready = true;
-        GameObject objc = Instantiate(obj, FinalPanel.transform.GetChild(0).transform.position, transform.rotation) as GameObject;
+        GameObject objc = Instantiate(obj, FinalPanel.transform.GetChild(0).transform.position, transform.rotation);
         objc.transform.parent = FinalPanel.transform.GetChild(1).transform;
         objc.transform.localScale = new Vector3(2f, 2f, 2f);
         // Half a second delay before the result panel appears, then it stays for 3 seconds.

@@ -260,7 +260,7 @@ public class ChestControll : MonoBehaviour {
         panel[2].SetActive(true);
         // The shown copy is only for display and is destroyed after 2 seconds; the inventory gets
         // its own copy.
-        GameObject obj = Instantiate(curScroll, panel[2].transform.GetChild(0).transform.position, transform.rotation) as GameObject;
+        GameObject obj = Instantiate(curScroll, panel[2].transform.GetChild(0).transform.position, transform.rotation);
         obj.transform.parent = panel[2].transform.GetChild(1).transform;
         obj.transform.localScale = new Vector3(2f, 2f, 2f);
         InventoriControll.Instance.AddElement(curScroll);

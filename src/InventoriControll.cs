@@ -145,7 +145,7 @@ public class InventoriControll : MonoBehaviour
     }
     public void AddElement(GameObject obj)
     {
-        GameObject T = Instantiate(obj, Panel.transform.position, Panel.transform.rotation) as GameObject;
+        GameObject T = Instantiate(obj, Panel.transform.position, Panel.transform.rotation);
         // Temporary name until SaveInventory renames every item by its list index.
         T.name = "FerstSpwn(Clone)" + InventorySize;
         T.transform.parent = Panel.transform;
@@ -156,7 +156,7 @@ public class InventoriControll : MonoBehaviour
 
     public void AddChange(string name, int grade, int sprit, int cena)
     {
-        GameObject T = Instantiate(FerstPrefab, transform.position, transform.rotation) as GameObject;
+        GameObject T = Instantiate(FerstPrefab, transform.position, transform.rotation);
         T.name = name ;
         T.transform.parent = Panel.transform;
         T.transform.localScale = new Vector3(1, 1, 1);
@@ -169,7 +169,7 @@ public class InventoriControll : MonoBehaviour
     }
     public void AddTransmut(int grade, int sprit, int cena)
     {
-        GameObject T = Instantiate(FerstPrefab, transform.position, transform.rotation) as GameObject;
+        GameObject T = Instantiate(FerstPrefab, transform.position, transform.rotation);
         T.name = T.name + InventorySize.ToString();
         T.transform.parent = Panel.transform;
         T.transform.localScale = new Vector3(1, 1, 1);
@@ -185,7 +185,7 @@ public class InventoriControll : MonoBehaviour
         // "cena".
         for (int i = 0; i < PlayerPrefs.GetInt("size", 0); i++ )
         {
-            GameObject T = Instantiate(FerstPrefab, transform.position, transform.rotation) as GameObject;
+            GameObject T = Instantiate(FerstPrefab, transform.position, transform.rotation);
             T.name = T.name + i.ToString();
             T.transform.parent = Panel.transform;
             T.transform.localScale = new Vector3(1, 1, 1);
@@ -215,7 +215,7 @@ public class InventoriControll : MonoBehaviour
     {
         AudioControll.Instance.Sound(4);
         GameObject Panel = InfoPanel.transform.GetChild(0).gameObject;
-        GameObject T = Instantiate(objInfo, new Vector3(Panel.transform.position.x, Panel.transform.position.y, 0), transform.rotation) as GameObject;
+        GameObject T = Instantiate(objInfo, new Vector3(Panel.transform.position.x, Panel.transform.position.y, 0), transform.rotation);
         T.transform.parent = Panel.transform;
         T.GetComponent<RectTransform>().sizeDelta = new Vector2(250, 250);
         T.transform.localScale = new Vector3(2, 2, 2);

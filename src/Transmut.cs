@@ -135,7 +135,7 @@ public class TransmutControll : MonoBehaviour {
 	{
 		// Controll.Ready stays true for the whole reveal, about 3.5 seconds.
 		Controll.Instanse.Ready=true;
-		GameObject objc = (GameObject)Instantiate(obj, FinalPanel.transform.GetChild(0).transform.position, transform.rotation);
+		GameObject objc = Instantiate(obj, FinalPanel.transform.GetChild(0).transform.position, transform.rotation);
 		objc.transform.parent=FinalPanel.transform.GetChild(1).transform;
 		objc.transform.localScale=new Vector3(2,2,2);
 		InventoriControll.Instance.GetExp(obj.GetComponent<Element>().cena);
