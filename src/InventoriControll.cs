@@ -108,7 +108,7 @@ public class InventoriControll : MonoBehaviour
             LvlText.text = lvl.ToString();
             CurExp = 0;
             // Integer math; for example at level 2, 3 times 2 divided by 2 times 1000 gives 3000.
-            MaxExp = (lvl + 1) * (lvl + 1 - 1) / 2 * 1000; ;
+            MaxExp = (lvl + 1) * lvl / 2 * 1000;
             EXP.value = 0;
             NewLevel.SetActive(true);
         }
