@@ -12,18 +12,18 @@ public class TransmutElement : MonoBehaviour {
 	/// <summary>
 	/// Only grades 1..5 set a price, because fusion never produces grade 0.
 	/// </summary>
-	public void Final(int i)
+	public void Final(int grade)
 	{
-		if(i==1) cena=Random.Range(50,150) ;
-		else if(i==2) cena=Random.Range(150,200) ;
-		else if(i==3)  cena=Random.Range(300,750) ;
-		else if(i==4)  cena=Random.Range(750,1000) ;
-		else if(i==5)  cena=Random.Range(1000,1500) ;
+		if(grade==1) cena=Random.Range(50,150) ;
+		else if(grade==2) cena=Random.Range(150,200) ;
+		else if(grade==3)  cena=Random.Range(300,750) ;
+		else if(grade==4)  cena=Random.Range(750,1000) ;
+		else if(grade==5)  cena=Random.Range(1000,1500) ;
 		// The element index is in 0..149, within ElementSprite's length.
-		int ii=Random.Range(0,150);
-		image[0].sprite=Controll.Instanse.gameObject.GetComponent<ChestControll>().GreadeSprite[i];
-		image[1].sprite=Controll.Instanse.gameObject.GetComponent<ChestControll>().ElementSprite[ii];
-		InventoriControll.Instance.AddTransmut(i,ii,cena);
+		int sprite=Random.Range(0,150);
+		image[0].sprite=Controll.Instanse.gameObject.GetComponent<ChestControll>().GreadeSprite[grade];
+		image[1].sprite=Controll.Instanse.gameObject.GetComponent<ChestControll>().ElementSprite[sprite];
+		InventoriControll.Instance.AddTransmut(grade,sprite,cena);
 		Controll.Instanse.Reklama();
 		AudioControll.Instance.Sound(7);
 	}
