@@ -214,9 +214,9 @@ public class InventoriControll : MonoBehaviour
     public void Info(GameObject objInfo)
     {
         AudioControll.Instance.Sound(4);
-        GameObject Panel = InfoPanel.transform.GetChild(0).gameObject;
-        GameObject T = Instantiate(objInfo, new Vector3(Panel.transform.position.x, Panel.transform.position.y, 0), transform.rotation);
-        T.transform.parent = Panel.transform;
+        GameObject slot = InfoPanel.transform.GetChild(0).gameObject;
+        GameObject T = Instantiate(objInfo, new Vector3(slot.transform.position.x, slot.transform.position.y, 0), transform.rotation);
+        T.transform.parent = slot.transform;
         T.GetComponent<RectTransform>().sizeDelta = new Vector2(250, 250);
         T.transform.localScale = new Vector3(2, 2, 2);
         curInfoObj = T;
