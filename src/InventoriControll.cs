@@ -3,12 +3,12 @@ using UnityEngine.UI;
 using System.Collections.Generic;
 
 //выдает награду
+/// <summary>
+/// Owns money, experience, level and the saved inventory, kept in PlayerPrefs under index-based
+/// keys.
+/// </summary>
 public class InventoriControll : MonoBehaviour
 {
-    /// <summary>
-    /// Owns money, experience, level and the saved inventory, kept in PlayerPrefs under index-based
-    /// keys.
-    /// </summary>
     public static InventoriControll Instance;
     public List<GameObject> InventoryObjects;
     public int InventorySize;
