@@ -60,9 +60,8 @@ public class ScrollElement : MonoBehaviour {
     {
         if(obj != null)
         Destroy(obj);
-        GameObject ser = Instantiate(chest.GetComponent<ChestControll>().EndSpisok[Random.Range(0, chest.GetComponent<ChestControll>().EndSpisok.Count)], transform.position, transform.rotation);
-        ser.transform.parent = gameObject.transform;
-        ser.transform.localScale = new Vector3(1, 1, 1);
-        obj = ser;
+        obj = Instantiate(chest.GetComponent<ChestControll>().EndSpisok[Random.Range(0, chest.GetComponent<ChestControll>().EndSpisok.Count)], transform.position, transform.rotation);
+        obj.transform.parent = gameObject.transform;
+        obj.transform.localScale = new Vector3(1, 1, 1);
     }
 }
